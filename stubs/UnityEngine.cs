@@ -62,7 +62,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        List<Component> components = new List<Component>();
+        internal List<Component> components = new List<Component>();
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public Transform transform => (Transform)components[0];
@@ -110,8 +110,6 @@ namespace UnityEngine
             return g;
         }
 
-        internal void Remove(Component c) => components.Remove(c);
-
         internal void Kill()
         {
             destroyed = true;
@@ -138,7 +136,7 @@ namespace UnityEngine
 
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        List<Transform> siblings => parent == null ? Engine.Roots : parent.children;
+        internal List<Transform> siblings => parent == null ? Engine.Roots : parent.children;
         public int GetSiblingIndex() => siblings.IndexOf(this);
 
         public void SetSiblingIndex(int index)
@@ -158,8 +156,6 @@ namespace UnityEngine
             siblings.Add(this);
             if (worldPositionStays) position = w;
         }
-
-        internal void Detach() => siblings.Remove(this);
 
         internal override Component Copy(GameObject g)
         {
@@ -252,7 +248,7 @@ namespace UnityEngine
         /// <summary>Keeps a prefab for Load, out of the scene.</summary>
         public static void Register(GameObject prefab)
         {
-            prefab.transform.Detach();
+            prefab.transform.siblings.Remove(prefab.transform);
             kayit[prefab.name] = prefab;
         }
     }
@@ -302,12 +298,12 @@ namespace UnityEngine
             {
                 if (o is GameObject g)
                 {
-                    g.transform.Detach();
+                    g.transform.siblings.Remove(g.transform);
                     g.Kill();
                 }
                 else if (o is Component c)
                 {
-                    c.gameObject.Remove(c);
+                    c.gameObject.components.Remove(c);
                     c.destroyed = true;
                 }
             }

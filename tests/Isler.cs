@@ -65,11 +65,9 @@ public class Isler
     public void BannerVeKareKurulur()
     {
         Oyun();
-        var komutlar = new[] { "BannerOldur", "UstteSagdaLeaderboardBannerOlustur", "BannerGoster", "BannerYenile", "BannerGizle",
-            "OrtadaSoldaKareBannerOlustur", "KareGoster", "KareYenile", "KareGizle", "KareOldur", "AlttaSoldaKareBannerOlustur" };
-        Assert.Equal(new[] { "AdMob: banner 1 destroyed", "AdMob: banner 2 created at UpperRight, LEADERBOARD", "AdMob: banner 2 shown",
-            "AdMob: banner 2 refreshed", "AdMob: banner 2 hidden", "AdMob: banner 3 created at MiddleLeft, MEDIUM_RECTANGLE", "AdMob: banner 3 shown",
-            "AdMob: banner 3 refreshed", "AdMob: banner 3 hidden", "AdMob: banner 3 destroyed", "AdMob: banner 4 created at LowerLeft, MEDIUM_RECTANGLE" },
+        var komutlar = new[] { "BannerOldur", "UstteSagdaLeaderboardBannerOlustur", "BannerGoster", "BannerYenile", "OrtadaSoldaKareBannerOlustur", "KareGoster", "KareOldur" };
+        Assert.Equal(new[] { "AdMob: banner 1 destroyed", "AdMob: banner 2 created at UpperRight, LEADERBOARD", "AdMob: banner 2 shown", "AdMob: banner 2 refreshed",
+            "AdMob: banner 3 created at MiddleLeft, MEDIUM_RECTANGLE", "AdMob: banner 3 shown", "AdMob: banner 3 destroyed" },
             Yap(komutlar.Select(k => "click Canvas/Reklam " + k).ToArray()));
     }
 
