@@ -87,7 +87,8 @@ public static class Baslangic
         }
         catch (Exception e)
         {
-            Console.WriteLine($"{satir}: {(e.InnerException ?? e).GetType().Name}: {(e.InnerException ?? e).Message}");
+            e = e.InnerException ?? e;
+            Console.WriteLine($"{satir}: {e.GetType().Name}: {e.Message}");
         }
         Engine.EndFrame();
     }

@@ -257,7 +257,6 @@ namespace UnityEngine
     public static class Engine
     {
         public static Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-        public static string Scene;
         public static bool Quitted;
         public static List<Transform> Roots = new List<Transform>();
         internal static List<Object> pending = new List<Object>();
@@ -273,7 +272,6 @@ namespace UnityEngine
             foreach (var r in Roots) r.gameObject.Kill();
             Roots.Clear();
             pending.Clear();
-            Scene = name;
             kur();
             var hepsi = Components(false);
             foreach (var c in hepsi) Call(c, "Awake");

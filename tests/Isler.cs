@@ -118,10 +118,10 @@ public class Isler
     public void SahneYuklenirYoksaKalir()
     {
         Assert.Contains("couldn't be loaded", Yap("click Canvas/Oyna SahneYukle Yok")[0]);
-        Assert.Equal("Menu", Engine.Scene);
+        Assert.NotNull(Bul("Canvas/Oyna"));
         Assert.True(Al<Image>("Canvas/Yukleniyor").enabled);
         Oyun();
-        Assert.Equal("Oyun", Engine.Scene);
+        Assert.Null(Bul("Canvas/Oyna"));
     }
 
     [Fact]
