@@ -46,6 +46,19 @@ public class Admob : MonoBehaviour
         banner.ShowOnLoad = false;
     }
     /// <summary>
+    /// The controller outlives the scene, so a reloaded scene's Awake would add its listeners and
+    /// banner beside these: they go with this component.
+    /// </summary>
+    void OnDestroy()
+    {
+        SA_Singleton<AndroidAdMobController>.instance.removeEventListener("on_interstitial_ad_loaded", TamEkranHazirMiFonksiyonu);
+        SA_Singleton<AndroidAdMobController>.instance.removeEventListener("on_interstitial_ad_opened", TamEkranAcildiMiFonksiyonu);
+        SA_Singleton<AndroidAdMobController>.instance.removeEventListener("on_interstitial_ad_closed", TamEkranKapatildiMiFonksiyonu);
+
+        if (banner != null) BannerOldur();
+        if (kare != null) KareOldur();
+    }
+    /// <summary>
     /// Loaded in Start, after Awake has set the interstitial unit ID.
     /// </summary>
     void Start()

@@ -31,6 +31,9 @@ namespace UnionAssets.FLE
             dinleyiciler[eventName] = h + handler;
         }
 
+        public void removeEventListener(string eventName, Action handler) =>
+            dinleyiciler[eventName] = dinleyiciler.GetValueOrDefault(eventName) - handler;
+
         void Fire(string eventName)
         {
             Console.WriteLine($"AdMob: {eventName}");

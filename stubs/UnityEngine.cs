@@ -113,7 +113,7 @@ namespace UnityEngine
         internal void Kill()
         {
             destroyed = true;
-            foreach (var c in components) c.destroyed = true;
+            foreach (var c in components) { c.destroyed = true; Engine.Call(c, "OnDestroy"); }
             foreach (var c in transform.children) c.gameObject.Kill();
         }
     }
@@ -322,7 +322,7 @@ namespace UnityEngine
             foreach (var c in t.children) Collect(c, l, activeOnly);
         }
 
-        static void Call(Component c, string method) =>
+        internal static void Call(Component c, string method) =>
             c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(c, null);
     }
 }

@@ -51,6 +51,10 @@ public class Isler
         Assert.False(Al<Image>("Canvas/Yukleniyor").enabled);
         Assert.True(Al<AudioSource>("Kamera").isPlaying);
         Assert.Equal("SesAcik", Al<Image>("Canvas/Ses").sprite.name);
+        // Loaded again, the scene leaves no banner or listener of the old one behind.
+        Assert.Contains("AdMob: banner 1 destroyed", Yap("click Canvas/AnaMenu SahneYukle Menu"));
+        Oyun();
+        Assert.Equal(new[] { "AdMob: on_interstitial_ad_closed", "AdMob: on_interstitial_ad_loaded" }, Yap("click Canvas/Reklam TamEkranReklamGoster", "key Escape").Skip(2));
     }
 
     [Fact]
