@@ -12,7 +12,6 @@ public class SurukleBirak : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     public static GameObject itemBeginDragged;
     Quaternion yon;
     Transform startParent;
-    GameObject go;
     GameObject urun;
     public static int deger;
 
