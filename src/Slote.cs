@@ -34,7 +34,7 @@ public class Slote : MonoBehaviour, IDropHandler
             {
                 Destroy(transform.GetChild(0).gameObject);
             }
-            SurukleBirak.itemBeginDragged.transform.SetParent(transform);
+            SurukleBirak.itemBeingDragged.transform.SetParent(transform);
             // Hides the empty slot graphic behind the stone.
             GetComponent<Image>().color = new Color(1, 1, 1, 0);
 

@@ -9,7 +9,7 @@ public class SurukleBirak : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     /// <summary>
     /// Static, so only one drag can be tracked at a time.
     /// </summary>
-    public static GameObject itemBeginDragged;
+    public static GameObject itemBeingDragged;
     Quaternion yon;
     Transform startParent;
     GameObject urun;
@@ -27,7 +27,7 @@ public class SurukleBirak : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     { get; set; }
     public void OnBeginDrag(PointerEventData eventData)
     {
-        itemBeginDragged = gameObject;
+        itemBeingDragged = gameObject;
         // The dragged stone carries a Slote whose Tur gives its type.
         deger = GetComponent<Slote>().Tur;
         KalipYonetimi.Ornek.aktifno = deger;
@@ -48,7 +48,7 @@ public class SurukleBirak : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        itemBeginDragged = null;
+        itemBeingDragged = null;
         deger = 0;
         KalipYonetimi.Ornek.aktifno = deger;
         GetComponent<CanvasGroup>().blocksRaycasts = true;
